@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace WriteRedirectInfo.Tests
@@ -103,6 +104,14 @@ namespace WriteRedirectInfo.Tests
                 apprentice.OpenDoc(first);
                 Assert.Equal("<first/>", apprentice.RedirectionInfo);
             }
+        }
+
+        [Fact]
+        public void ExeCarriesTheProductsVersionAndCopyright()
+        {
+            Assembly exe = typeof(Program).Assembly;
+            Assert.Equal(new Version(31, 20, 33400, 0), exe.GetName().Version);
+            Assert.Equal("Copyright © 2026 Example Software Ltd.", exe.GetCustomAttribute<AssemblyCopyrightAttribute>().Copyright);
         }
     }
 }
