@@ -104,8 +104,9 @@ static HRESULT Document_put_RedirectionInfo(Object *self, const char *value)
     free(name);
     if (!f)
         return E_FAIL;
-    size_t written = fwrite(value, 1, strlen(value), f);
-    return fclose(f) == 0 && written == strlen(value) ? S_OK : E_FAIL;
+    size_t length = strlen(value);
+    size_t written = fwrite(value, 1, length, f);
+    return fclose(f) == 0 && written == length ? S_OK : E_FAIL;
 }
 
 static void *DocumentVtable[] = { QueryInterface, AddRef, Release,

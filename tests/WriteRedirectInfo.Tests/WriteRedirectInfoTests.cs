@@ -37,11 +37,11 @@ namespace WriteRedirectInfo.Tests
             start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(folder, "libKernel32.so");
             start.EnvironmentVariables["MONO_TRACE_LISTENER"] = "Console.Error";
             using (Process process = Process.Start(start)) {
-                string trace = process.StandardError.ReadToEndAsync().Result;
+                var trace = process.StandardError.ReadToEndAsync();
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
                 Assert.Equal(0, process.ExitCode);
-                return (output, trace);
+                return (output, trace.Result);
             }
         }
 
