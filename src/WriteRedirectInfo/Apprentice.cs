@@ -42,7 +42,7 @@ namespace WriteRedirectInfo
         }
 
         /// <summary>
-        /// The document must be closed before the server reference is dropped, because CloseDoc
+        /// The document must be closed before the server is released, because CloseDoc
         /// reaches the server through Server.
         /// </summary>
         private void ReleaseServer()
@@ -50,6 +50,8 @@ namespace WriteRedirectInfo
             if (Doc != null)
                 CloseDoc();
 
+            if (m_apprenticeServer != null)
+                Marshal.ReleaseComObject(m_apprenticeServer);
             m_apprenticeServer = null;
         }
 
